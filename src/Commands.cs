@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Commands : MonoBehaviour
+{
+    public float timer = 0;
+    public GameObject t;
+    public Text test1;
+    private string ttt = string.Empty;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if(timer <= 50)
+        {
+            timer += Time.deltaTime*0.5f;
+            timer.ToString("0");
+            int x = int.Parse(timer.ToString("0"));
+            print(x);
+        }
+    }
+}
