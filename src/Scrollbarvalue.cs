@@ -7,7 +7,7 @@ public class Scrollbarvalue : MonoBehaviour
 {
     public Scrollbar scb1;
 
-    void Onclick()
+    public void Onclick()
     {
         scb1.value = 1.0f;
     }
