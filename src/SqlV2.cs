@@ -8,7 +8,7 @@ public class SqlV2 : MonoBehaviour
     public static int vulnerable_trigger = 1;
 
 
-    private string[] password_s = { "',or1=1;#", "203.0.113.10", "203.0.113.11", "203.0.113.12" };
+    private string[] password_s = { "'or1=1;#", "203.0.113.10", "203.0.113.11", "203.0.113.12" };
 
     public Dropdown username;
     public GameObject Nomal_pw, vulnerable_pw, Normal_nn, vulnerable_nn, Normal_email, vulnerable_email;

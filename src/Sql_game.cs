@@ -22,7 +22,7 @@ public class Sql_game : MonoBehaviour
 
     
 
-    private string[] password_s = {"',or1=1;#", "203.0.113.10", "203.0.113.11", "203.0.113.12" };
+    private string[] password_s = {"'or1=1;#", "203.0.113.10", "203.0.113.11", "203.0.113.12" };
 
     public Text useraccount;
     public Text useraccount_profile;
