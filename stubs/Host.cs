@@ -37,7 +37,7 @@ namespace UnityEngine
             for (; fixedTime + FixedStep <= time + Slack; fixedTime += FixedStep) Send("FixedUpdate");
             Time.deltaTime = deltaTime;
             Send("Update");
-            Resume(c => c.wait is WaitForSeconds ? c.wake <= time + Slack : !(c.wait is WaitForEndOfFrame) && c.frame < frame);
+            Resume(c => !(c.wait is WaitForEndOfFrame) && c.frame < frame && (!(c.wait is WaitForSeconds) || c.wake <= time + Slack));
             Send("OnGUI");
             Resume(c => c.wait is WaitForEndOfFrame);
             Input.down = false;
