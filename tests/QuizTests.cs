@@ -22,7 +22,7 @@ public class QuizTests : Scene
     public void The_quiz_shows_the_site_checks_the_answers_and_times_each_task()
     {
         var quiz = Quiz();
-        quiz.s1.text = "01:50";
+        quiz.s1.text = "01:20";
         quiz.s3.text = quiz.s4.text = "00:00";
         Host.Step();
         quiz.execute();
@@ -40,7 +40,7 @@ public class QuizTests : Scene
         Assert.True(quiz.correct.activeSelf);
         Assert.False(quiz.wrong.activeSelf);
         Assert.Equal("00:40", quiz.s2.text);
-        Assert.Equal("2:30", quiz.total.text);
+        Assert.Equal("2:0", quiz.total.text);
         Host.Run(2);
         Assert.Equal("00:40", quiz.timer.text);
         quiz.Stop();

@@ -142,8 +142,12 @@ public class SqlTests : Scene
         Assert.Empty(Label(lesson.bu4));
 
         lesson.alice_salary.text = string.Empty;
-        lesson.Security();
         lesson.Save_game();
+        Assert.Equal("<color=red>1</color>", lesson.alice_salary.text);
+
+        lesson.alice_salary.text = string.Empty;
+        lesson.Security();
+        lesson.Save();
         Assert.Empty(lesson.alice_salary.text);
         Assert.True(lesson.update_pannel.activeSelf);
     }
@@ -223,11 +227,11 @@ public class SqlTests : Scene
 
         Host.Step();
         game.StartTimer();
-        Host.Run(1.22f);
-        Assert.Equal("00:01:01", game.score1.text);
+        Host.Run(2.42f);
+        Assert.Equal("00:02:01", game.score1.text);
         game.Stop();
         Host.Run(1);
-        Assert.Equal("00:01:01", game.score1.text);
+        Assert.Equal("00:02:01", game.score1.text);
     }
 
     [Fact]

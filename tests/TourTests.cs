@@ -47,10 +47,10 @@ public class TourTests : Scene
     public void Past_280_letters_the_text_loses_140_characters_at_a_space_then_every_140()
     {
         var dialog = Make<Dialog>();
-        var sentence = string.Concat(Enumerable.Repeat("abcdefghi ", 50));
+        var sentence = new string('a', 285) + " " + new string('b', 150) + " c";
         dialog.sentences = new[] { sentence };
         Host.Step();
-        Host.Run(25);
+        Host.Run(20);
         Assert.Equal(sentence.Substring(280), dialog.textDisplay.text);
     }
 
