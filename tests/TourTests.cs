@@ -176,39 +176,27 @@ public class TourTests : Scene
         Assert.False(pressed);
     }
 
-    [Fact]
-    public void Clicking_object_602_opens_its_panel()
+    /// <summary>Start hides the panel; the mouse held on another object leaves it hidden, on the target shows it.</summary>
+    static void AssertHoldingTheMouseOn(GameObject target, GameObject opens)
     {
-        var trigger = Make<Trigger>();
-        trigger.UITest.SetActive(true);
-        new GameObject("obj_601").transform.position = new Vector3(200, 50, 5);
-        new GameObject("obj_602").transform.position = new Vector3(50, 50, 5);
+        opens.SetActive(true);
+        new GameObject("other").transform.position = new Vector3(200, 50, 5);
+        target.transform.position = new Vector3(50, 50, 5);
         Host.Step();
-        Assert.False(trigger.UITest.activeSelf);
+        Assert.False(opens.activeSelf);
         Host.MouseDown(new Vector3(200, 50, 0));
         Host.Step();
-        Assert.False(trigger.UITest.activeSelf);
+        Assert.False(opens.activeSelf);
         Host.MouseDown(new Vector3(50, 50, 0));
         Host.Step();
-        Assert.True(trigger.UITest.activeSelf);
+        Assert.True(opens.activeSelf);
     }
 
     [Fact]
-    public void Clicking_a_router_opens_the_router_panel()
-    {
-        var trigger = Make<Trigger_router>();
-        trigger.UITest_router.SetActive(true);
-        new GameObject("switch").transform.position = new Vector3(200, 50, 5);
-        new GameObject("r1") { tag = "router" }.transform.position = new Vector3(50, 50, 5);
-        Host.Step();
-        Assert.False(trigger.UITest_router.activeSelf);
-        Host.MouseDown(new Vector3(200, 50, 0));
-        Host.Step();
-        Assert.False(trigger.UITest_router.activeSelf);
-        Host.MouseDown(new Vector3(50, 50, 0));
-        Host.Step();
-        Assert.True(trigger.UITest_router.activeSelf);
-    }
+    public void Clicking_object_602_opens_its_panel() => AssertHoldingTheMouseOn(new GameObject("obj_602"), Make<Trigger>().UITest);
+
+    [Fact]
+    public void Clicking_a_router_opens_the_router_panel() => AssertHoldingTheMouseOn(new GameObject("r1") { tag = "router" }, Make<Trigger_router>().UITest_router);
 
     [Fact]
     public void Each_stop_of_the_tour_speaks_and_shows_its_objects()
