@@ -69,14 +69,12 @@ namespace UnityEngine
         public Quaternion rotation = Quaternion.identity;
         public Quaternion localRotation { get => rotation; set => rotation = value; }
         internal readonly List<Transform> children = new List<Transform>();
-        Transform parentTransform;
-
-        public Transform parent => parentTransform;
+        public Transform parent { get; private set; }
 
         public void SetParent(Transform value)
         {
-            parentTransform?.children.Remove(this);
-            parentTransform = value;
+            parent?.children.Remove(this);
+            parent = value;
             value?.children.Add(this);
         }
 
