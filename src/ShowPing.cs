@@ -1,8 +1,8 @@
 /*
  * Simulates a failed ping in a text window. The first button starts a coroutine that writes the
  * "Pinging" header and then a "Request timed out." line every two seconds. The second button
- * appends summary statistics and raises stop so the coroutine quits on its next pass, and the
- * third button clears the window. num, shared by both, counts the lines written.
+ * appends summary statistics and ends every run, and the third button clears the window. num,
+ * shared by both, counts the lines written.
  */
 using System.Collections;
 using System.Collections.Generic;using UnityEngine;
@@ -15,7 +15,7 @@ public class ShowPing : MonoBehaviour {
     public Button bu2;
     public Button bu3;
     /// <summary>
-    /// Set by TaskOnClick2 and cleared by the coroutine when it acts on it.
+    /// Set by TaskOnClick2 and cleared when a run starts.
     /// </summary>
     bool stop;
     int num;
@@ -47,8 +47,7 @@ public class ShowPing : MonoBehaviour {
     {
         string ppp = string.Empty;
         
-        // Caps one run at 1000 lines; stop is read only at the start of each pass, so a press can
-        // take up to two seconds to end the run.
+        // Caps one run at 1000 lines.
         for (int i = 0; i < 1000; i++)
         {
             tmp = victim_sending_window.text;
@@ -75,7 +74,7 @@ public class ShowPing : MonoBehaviour {
     }
     void TaskOnClick1()
     {
-       
+        stop = false;
         StartCoroutine(TaskOnClick11());
     }
 
@@ -84,10 +83,12 @@ public class ShowPing : MonoBehaviour {
         string combine1 = string.Empty;
         tmp = victim_sending_window.text;
         // num includes the header line, so num - 1 is the number of timeout lines; for example,
-        // the header plus three timeouts gives num 4 and "Sent = 3, Received = 0, Lost = 3".
-        combine1 = tmp + information[5] + information[6] + (num - 1) + information[7] + (num - 1) + information[8];
+        // the header plus three timeouts gives num 4 and "Sent = 3, Received = 0, Lost = 3", and
+        // with no header written it is 0.
+        combine1 = tmp + information[5] + information[6] + Mathf.Max(num - 1, 0) + information[7] + Mathf.Max(num - 1, 0) + information[8];
         victim_sending_window.text = combine1;
         stop = true;
+        StopAllCoroutines();
         // Resetting num here lets the next run start its count from zero.
         num = 0;
 

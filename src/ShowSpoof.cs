@@ -90,7 +90,7 @@ public class ShowSpoof : MonoBehaviour
     }
     void TaskOnClick1()
     {
-
+        stop = false;
         StartCoroutine(TaskOnClick11());
     }
 
@@ -99,9 +99,10 @@ public class ShowSpoof : MonoBehaviour
         string combine1 = string.Empty;
         tmp = victim_sending_window.text;
         // Uses the same count as the ping view, where num - 1 leaves out the header pass.
-        combine1 = tmp  + information[5] + information[6] + (num-1) + information[7] + (num-1) + information[8];
+        combine1 = tmp  + information[5] + information[6] + Mathf.Max(num - 1, 0) + information[7] + Mathf.Max(num - 1, 0) + information[8];
         victim_sending_window.text = combine1;
         stop = true;
+        StopAllCoroutines();
         num = 0;
 
     }

@@ -113,6 +113,8 @@ namespace UnityEngine
         public void StopCoroutine(IEnumerator routine) => Host.coroutines.RemoveAll(c => c.routine == routine);
 
         public void StopCoroutine(string methodName) => Host.coroutines.RemoveAll(c => c.owner == this && c.method == methodName);
+
+        public void StopAllCoroutines() => Host.coroutines.RemoveAll(c => c.owner == this);
     }
 
     public sealed class Coroutine
@@ -169,6 +171,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
+        public static int Max(int a, int b) => Math.Max(a, b);
     }
 
     /// <summary>The main camera stands at z = 0 and looks along +z.</summary>

@@ -106,6 +106,9 @@ public class AttackTests : Scene
     {
         var ping = Make<ShowPing>();
         Host.Step();
+        Host.Click(ping.bu2.gameObject);
+        Assert.Equal(Statistics + "0, Received = 0, Lost =  0(100% loss)\n", ping.victim_sending_window.text);
+        Host.Click(ping.bu1.gameObject);
         Host.Click(ping.bu1.gameObject);
         Host.Run(5);
         Host.Click(ping.bu2.gameObject);
@@ -135,5 +138,16 @@ public class AttackTests : Scene
         Assert.DoesNotContain("Packet number  3", spoof.attacker_sending_window.text);
         Host.Click(spoof.bu3.gameObject);
         Assert.Equal("\n", spoof.attacker_sending_window.text);
+
+        Host.Click(spoof.bu2.gameObject);
+        Assert.EndsWith(Statistics + "0, Received = 0, Lost =  0(100% loss)\n", spoof.victim_sending_window.text);
+        Host.Click(spoof.bu1.gameObject);
+        Host.Run(3);
+        Assert.Equal("\nPacket number  1" + Block, spoof.attacker_sending_window.text);
+        Host.Click(spoof.bu1.gameObject);
+        Host.Click(spoof.bu2.gameObject);
+        var sent = spoof.attacker_sending_window.text;
+        Host.Run(5);
+        Assert.Equal(sent, spoof.attacker_sending_window.text);
     }
 }
