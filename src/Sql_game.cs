@@ -105,7 +105,7 @@ public class Sql_game : MonoBehaviour
     {
         if (start_timer)
         {
-            frametime += 1;
+            frametime = (int)(Time.time - timeSpend);
 
             hour = frametime / (60 * 60);
             minute = (frametime - hour * 60 * 60) / 60;
@@ -120,6 +120,7 @@ public class Sql_game : MonoBehaviour
     {
         start_timer = true;
         frametime = 0;
+        timeSpend = Time.time;
     }
     
     public void Stop()

@@ -143,6 +143,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
+        public static float time => (float)Host.time;
     }
 
     public enum KeyCode { Alpha0, Alpha9, R }

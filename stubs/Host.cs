@@ -17,7 +17,7 @@ namespace UnityEngine
         const double FixedStep = 0.02, Slack = 1e-5;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        static double time, fixedTime;
+        internal static double time, fixedTime;
         static int frame;
 
         /// <summary>

@@ -210,7 +210,7 @@ public class SqlTests : Scene
     }
 
     [Fact]
-    public void The_injection_game_opens_the_profile_and_clocks_the_frames()
+    public void The_injection_game_opens_the_profile_and_clocks_the_seconds()
     {
         var game = Make<Sql_game>();
         Choose(game.username, 4, "choose", "Admin", "Alice", "Bob", "Cary");
@@ -227,11 +227,12 @@ public class SqlTests : Scene
 
         Host.Step();
         game.StartTimer();
-        Host.Run(2.42f);
-        Assert.Equal("00:02:01", game.score1.text);
+        Host.Run(2.5f);
+        Host.Step(60);
+        Assert.Equal("00:01:02", game.score1.text);
         game.Stop();
         Host.Run(1);
-        Assert.Equal("00:02:01", game.score1.text);
+        Assert.Equal("00:01:02", game.score1.text);
     }
 
     [Fact]
