@@ -228,13 +228,13 @@ public class ClickButton : MonoBehaviour
             byte[] tmp_char = System.Text.Encoding.ASCII.GetBytes(chr.ToString());
             int c = tmp_char[0];
             string char_tmp = c.ToString();
-            time[i] = packets[9] + "pcnum" + packets[8] + packets[7] + char_tmp +
+            time[i] = packets[9] + ++pcnum + packets[8] + packets[7] + char_tmp +
                 packets[6] + "<size=40><color=\"green\">" + chr + "</color></size>\n\n\n";
             print(time[i]);
             test.text = tmp + time[i];
         }
         tmp = test.text;
-        test.text = tmp + packets[9] + "pcnum" + packets[5] + "\n\n\n";
+        test.text = tmp + packets[9] + ++pcnum + packets[5] + "\n\n\n";
         User1.text = "<color=\"red\">"+User.text+ "</color>";
 
     }
@@ -257,12 +257,12 @@ public class ClickButton : MonoBehaviour
             byte[] tmp_char = System.Text.Encoding.ASCII.GetBytes(chr.ToString());
             int c = tmp_char[0];
             string char_tmp = c.ToString();
-            time[i] = packets[9] + "pcnum" + packets[8] + packets[7] + char_tmp + packets[6] + "<size=40><color=\"green\">" + chr + "</color></size>\n\n\n";
+            time[i] = packets[9] + ++pcnum + packets[8] + packets[7] + char_tmp + packets[6] + "<size=40><color=\"green\">" + chr + "</color></size>\n\n\n";
             print(time[i]);
             test.text = tmp + time[i];
         }
         tmp = test.text;
-        test.text = tmp + packets[9] + "pcnum" + packets[4] + "\n\n\n";
+        test.text = tmp + packets[9] + ++pcnum + packets[4] + "\n\n\n";
         Passwd1.text ="<color=\"red\">" + Passwd.text + "</color>";
         User.text = string.Empty;
         Passwd.text = string.Empty;

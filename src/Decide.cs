@@ -68,7 +68,7 @@ public class Decide : MonoBehaviour
             frametime++;
             hour = frametime / (60 * 60 * 50);
             minute = frametime / (60 * 50);
-            second = frametime / 50 - hour * 3600 - minute * 60;
+            second = frametime / 50 - minute * 60;
             timer.text = string.Format("{0:D2}:{1:D2}", minute, second);
         }
     }

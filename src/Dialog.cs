@@ -71,7 +71,7 @@ public class Dialog : MonoBehaviour
         else
         {
             textDisplay.text = string.Empty;
-            
+            StopCoroutine(temp);
         }
     }
 

@@ -40,7 +40,7 @@ public class Timer : MonoBehaviour
 
            hour = frametime / (50 * 60 * 60);
            minute = frametime / (50 * 60);
-           second = (frametime / 50)-hour*60*60-minute*60;
+           second = (frametime / 50)-minute*60;
 
            timer.text = string.Format("{0:D2}:{1:D2}", minute, second);
 
