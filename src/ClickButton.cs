@@ -181,15 +181,10 @@ public class ClickButton : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Button btn1 = bu1.GetComponent<Button>();
-        Button btn2 = bu2.GetComponent<Button>();
-        Button btn3 = bu3.GetComponent<Button>();
-        Button btn4 = bu4.GetComponent<Button>();
-
-        btn1.onClick.AddListener(TaskOnClick1);
-        btn2.onClick.AddListener(TaskOnClick2);
-        btn3.onClick.AddListener(TaskOnClick3);
-        btn4.onClick.AddListener(TaskOnClick4);
+        bu1.onClick.AddListener(TaskOnClick1);
+        bu2.onClick.AddListener(TaskOnClick2);
+        bu3.onClick.AddListener(TaskOnClick3);
+        bu4.onClick.AddListener(TaskOnClick4);
  
         test.text = packets[0];
 
@@ -205,7 +200,7 @@ public class ClickButton : MonoBehaviour
             Passwd.text = "*********";
         }
 
-        value = (float)1;
+        value = 1;
         char_len = 0;
     }
 
@@ -226,8 +221,7 @@ public class ClickButton : MonoBehaviour
             tmp = test.text;
             char chr = username[i];
             byte[] tmp_char = System.Text.Encoding.ASCII.GetBytes(chr.ToString());
-            int c = tmp_char[0];
-            string char_tmp = c.ToString();
+            string char_tmp = tmp_char[0].ToString();
             time[i] = packets[9] + ++pcnum + packets[8] + packets[7] + char_tmp +
                 packets[6] + "<size=40><color=\"green\">" + chr + "</color></size>\n\n\n";
             print(time[i]);
@@ -245,7 +239,7 @@ public class ClickButton : MonoBehaviour
         string[] time = new string[1024];
 
         char_len = char_len + passwd.Length;
-        value = (float)1 - (float)(0.09f + 0.03f*char_len);
+        value = 1 - (0.09f + 0.03f*char_len);
         if (value < 0)
         {
             value = 0;
@@ -255,8 +249,7 @@ public class ClickButton : MonoBehaviour
             tmp = test.text;
             char chr = passwd[i];
             byte[] tmp_char = System.Text.Encoding.ASCII.GetBytes(chr.ToString());
-            int c = tmp_char[0];
-            string char_tmp = c.ToString();
+            string char_tmp = tmp_char[0].ToString();
             time[i] = packets[9] + ++pcnum + packets[8] + packets[7] + char_tmp + packets[6] + "<size=40><color=\"green\">" + chr + "</color></size>\n\n\n";
             print(time[i]);
             test.text = tmp + time[i];

@@ -21,9 +21,7 @@ public class Commands : MonoBehaviour
         if(timer <= 50)
         {
             timer += Time.deltaTime*0.5f;
-            timer.ToString("0");
-            int x = int.Parse(timer.ToString("0"));
-            print(x);
+            print(int.Parse(timer.ToString("0")));
         }
     }
 }

@@ -114,7 +114,7 @@ public class Decide : MonoBehaviour
             }
             total_socre = total_socre + total_second / 60;
             total_second = total_second % 60;
-            total.text = string.Format("{0}{1}{2}", total_socre,":", total_second);
+            total.text = string.Format("{0}:{1}", total_socre, total_second);
         }
         else
         {

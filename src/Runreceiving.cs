@@ -19,8 +19,7 @@ public class Runreceiving : MonoBehaviour {
     void Start () {
         // Started by name so that TaskOnClick can stop it by the same name.
         StartCoroutine("DoSomething");
-        Button btn = on_click.GetComponent<Button>();
-        btn.onClick.AddListener(TaskOnClick);
+        on_click.onClick.AddListener(TaskOnClick);
         
     }
 

@@ -58,12 +58,6 @@ public class SessionPacket : MonoBehaviour {
         note8.SetActive(false);
 
 
-        anim1 = anim1.GetComponent<Animator>();
-        anim2 = anim2.GetComponent<Animator>();
-        anim3 = anim3.GetComponent<Animator>();
-
-
-
         string sip_s = sip.GetComponent<Text>().text;
         string dip_s = dip.GetComponent<Text>().text;
         string sp_s = sp.GetComponent<Text>().text;

@@ -29,12 +29,9 @@ public class ShowSpoof : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        Button btn = bu1.GetComponent<Button>();
-        btn.onClick.AddListener(TaskOnClick1);
-        Button btn1 = bu2.GetComponent<Button>();
-        btn1.onClick.AddListener(TaskOnClick2);
-        Button btn2 = bu3.GetComponent<Button>();
-        btn2.onClick.AddListener(TaskOnClick3);
+        bu1.onClick.AddListener(TaskOnClick1);
+        bu2.onClick.AddListener(TaskOnClick2);
+        bu3.onClick.AddListener(TaskOnClick3);
         stop = false;
         num = 0;
     }

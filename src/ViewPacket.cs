@@ -15,11 +15,9 @@ public class ViewPacket : MonoBehaviour
 
     void Start()
     {
-        Button btn1 = bu1.GetComponent<Button>();
-        btn1.onClick.AddListener(TaskOnClick1);
+        bu1.onClick.AddListener(TaskOnClick1);
 
-        Button btn2 = bu2.GetComponent<Button>();
-        btn2.onClick.AddListener(TaskOnClick2);
+        bu2.onClick.AddListener(TaskOnClick2);
     }
 
     // Update is called once per frame
