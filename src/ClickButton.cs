@@ -213,19 +213,19 @@ public class ClickButton : MonoBehaviour
     {
         string username = User.text;
         int username_len = username.Length;
-        string[] time = new string[1024];
+        string[] sniffed = new string[1024];
 
         char_len = username.Length;
         for (int i = 0; i < username_len; i++)
         {
             tmp = test.text;
             char chr = username[i];
-            byte[] tmp_char = System.Text.Encoding.ASCII.GetBytes(chr.ToString());
-            string char_tmp = tmp_char[0].ToString();
-            time[i] = packets[9] + ++pcnum + packets[8] + packets[7] + char_tmp +
+            byte[] ascii = System.Text.Encoding.ASCII.GetBytes(chr.ToString());
+            string code = ascii[0].ToString();
+            sniffed[i] = packets[9] + ++pcnum + packets[8] + packets[7] + code +
                 packets[6] + "<size=40><color=\"green\">" + chr + "</color></size>\n\n\n";
-            print(time[i]);
-            test.text = tmp + time[i];
+            print(sniffed[i]);
+            test.text = tmp + sniffed[i];
         }
         tmp = test.text;
         test.text = tmp + packets[9] + ++pcnum + packets[5] + "\n\n\n";
@@ -236,7 +236,7 @@ public class ClickButton : MonoBehaviour
     {
         string passwd = Passwd.text;
         int passwd_len = passwd.Length;
-        string[] time = new string[1024];
+        string[] sniffed = new string[1024];
 
         char_len = char_len + passwd.Length;
         value = 1 - (0.09f + 0.03f*char_len);
@@ -248,11 +248,11 @@ public class ClickButton : MonoBehaviour
         {
             tmp = test.text;
             char chr = passwd[i];
-            byte[] tmp_char = System.Text.Encoding.ASCII.GetBytes(chr.ToString());
-            string char_tmp = tmp_char[0].ToString();
-            time[i] = packets[9] + ++pcnum + packets[8] + packets[7] + char_tmp + packets[6] + "<size=40><color=\"green\">" + chr + "</color></size>\n\n\n";
-            print(time[i]);
-            test.text = tmp + time[i];
+            byte[] ascii = System.Text.Encoding.ASCII.GetBytes(chr.ToString());
+            string code = ascii[0].ToString();
+            sniffed[i] = packets[9] + ++pcnum + packets[8] + packets[7] + code + packets[6] + "<size=40><color=\"green\">" + chr + "</color></size>\n\n\n";
+            print(sniffed[i]);
+            test.text = tmp + sniffed[i];
         }
         tmp = test.text;
         test.text = tmp + packets[9] + ++pcnum + packets[4] + "\n\n\n";

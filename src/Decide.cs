@@ -87,7 +87,7 @@ public class Decide : MonoBehaviour
 
     public void decide_correct()
     {
-        Text[] arr = { s1, s2, s3, s4 };
+        Text[] slots = { s1, s2, s3, s4 };
         print(ip_address[website.value - 1]);
         print(port_number[website.value - 1]);
         // As well as matching the site's address and port text, the second address and port
@@ -96,25 +96,25 @@ public class Decide : MonoBehaviour
         {
             correct.SetActive(true);
             start_timer = false;
-            arr[website.value - 1].text = timer.text;
-            string score, second;
-            int total_socre = 0;
+            slots[website.value - 1].text = timer.text;
+            string minute, second;
+            int total_minute = 0;
             int total_second = 0;
             // Each of s1..s4 must already hold "minutes:seconds" text, or Split or Parse throws;
             // for example, "01:50", "02:30", "00:00" and "00:00" give 3 minutes and 80 seconds,
             // which the carry below turns into "4:20".
-            foreach (Text i in arr)
+            foreach (Text slot in slots)
             {
-                string[] split_arr = i.text.Split(':');
-                score = split_arr[0];
+                string[] split_arr = slot.text.Split(':');
+                minute = split_arr[0];
                 second = split_arr[1];
-                total_socre = int.Parse(score) + total_socre;
+                total_minute = int.Parse(minute) + total_minute;
                 total_second = int.Parse(second) + total_second;
                
             }
-            total_socre = total_socre + total_second / 60;
+            total_minute = total_minute + total_second / 60;
             total_second = total_second % 60;
-            total.text = string.Format("{0}:{1}", total_socre, total_second);
+            total.text = string.Format("{0}:{1}", total_minute, total_second);
         }
         else
         {

@@ -9,11 +9,11 @@ public class Dialog : MonoBehaviour
    public string[] sentences;
    private int index;
    public float typeSpeed;
-   IEnumerator temp;
+   IEnumerator typing;
    void Start()
    {
-       temp = Type();
-       StartCoroutine(temp);
+       typing = Type();
+       StartCoroutine(typing);
        StartCoroutine(load()); 
        typeSpeed=0.04f;       
    }
@@ -21,16 +21,16 @@ public class Dialog : MonoBehaviour
     public IEnumerator Type()
     {
         int count = 0;   
-        int trriger = 0;
+        int cuts = 0;
         foreach (char letter in sentences[index].ToCharArray())
         {
             
-            if(trriger == 0)
+            if(cuts == 0)
             {
                 if(count >= 280 && letter == ' '){
                 textDisplay.text = textDisplay.text.Substring(140);
                 count = 0;
-                trriger ++;
+                cuts ++;
                 }
             }
             else
@@ -38,7 +38,7 @@ public class Dialog : MonoBehaviour
                 if(count >= 140 && letter == ' '){
                 textDisplay.text = textDisplay.text.Substring(140);
                 count = 0;
-                trriger ++;
+                cuts ++;
                 }
             }
             
@@ -64,14 +64,14 @@ public class Dialog : MonoBehaviour
             index++;
             textDisplay.text = string.Empty;
             StartCoroutine(load());
-            StopCoroutine(temp);
-            temp = Type();
-            StartCoroutine(temp);
+            StopCoroutine(typing);
+            typing = Type();
+            StartCoroutine(typing);
         }
         else
         {
             textDisplay.text = string.Empty;
-            StopCoroutine(temp);
+            StopCoroutine(typing);
         }
     }
 
@@ -79,12 +79,12 @@ public class Dialog : MonoBehaviour
    {
         
 
-       StopCoroutine(temp);
+       StopCoroutine(typing);
        textDisplay.text = string.Empty;
        StartCoroutine(load());
-       StopCoroutine(temp);
-       temp = Type1();
-       StartCoroutine(temp);
+       StopCoroutine(typing);
+       typing = TypePackets();
+       StartCoroutine(typing);
    }
 
     IEnumerator load()
@@ -92,20 +92,20 @@ public class Dialog : MonoBehaviour
         yield return new WaitForSeconds(10f);
     }
 
-    IEnumerator Type1()
+    IEnumerator TypePackets()
     {
         int count = 0;
-        int trriger = 0;
+        int cuts = 0;
         string text1 = "You can explore through these packets on the attacker’s virtual window to observe the sequence number in exchange between telnet client and server. We will notice the client session request (Sequence Number) is acknowledge back by server (Acknowledgement Number) based on the number of data byte received.";
         foreach (char letter in text1.ToCharArray())
         {
             
-            if(trriger == 0)
+            if(cuts == 0)
             {
                 if(count >= 280 && letter == ' '){
                     textDisplay.text = textDisplay.text.Substring(140);
                     count = 0;
-                    trriger ++;
+                    cuts ++;
                 }
             }
             else
@@ -113,7 +113,7 @@ public class Dialog : MonoBehaviour
                 if(count >= 140 && letter == ' '){
                     textDisplay.text = textDisplay.text.Substring(140);
                     count = 0;
-                    trriger ++;
+                    cuts ++;
                 }
             }
             

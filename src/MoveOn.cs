@@ -11,7 +11,7 @@ public class MoveOn : MonoBehaviour
     public string pathName;
     Vector3 last_position;
     Vector3  current_position;
-    Vector3  stable_postion;
+    Vector3  start_position;
 
     // Start is called before the first frame update
     void Start()
@@ -19,7 +19,7 @@ public class MoveOn : MonoBehaviour
         last_position = transform.position;
         speed = 1500;
         rotationSpeed = 5000;
-        stable_postion = transform.position;
+        start_position = transform.position;
     }
 
     // Update is called once per frame
@@ -39,7 +39,7 @@ public class MoveOn : MonoBehaviour
          if (CurrentWayPointID >= PathToFollw.path_objs.Count)
          {
 
-            transform.position = stable_postion;
+            transform.position = start_position;
              CurrentWayPointID = 0;
          }
     

@@ -11,33 +11,33 @@ public class Runreceiving : MonoBehaviour {
     public Button on_click;
     public Text test1;
     public float timer;
-    int numbercheck1;
+    int packet_index;
     int numbercheck2;
     string tmp = string.Empty;
     string[] text = { "Packet number 1:\n\tFrom: 192.168.180.155", "Packet number 2:\n\tFrom: 192.168.180.155", "Packet number 3:\n\tFrom: 192.168.180.155", "Packet number 4:\n\tFrom: 192.168.180.155", "Packet number 5:\n\tFrom: 192.168.180.155", "Packet number 6:\n\tFrom: 192.168.180.155", "Packet number 7:\n\tFrom: 192.168.180.155", "Packet number 8:\n\tFrom: 192.168.180.155", "Packet number 9:\n\tFrom: 192.168.180.155", "Packet number 10:\n\tFrom: 192.168.180.155" };
     // Use this for initialization
     void Start () {
         // Started by name so that TaskOnClick can stop it by the same name.
-        StartCoroutine("DoSomething");
+        StartCoroutine("Receive");
         on_click.onClick.AddListener(TaskOnClick);
         
     }
 
-    IEnumerator DoSomething()
+    IEnumerator Receive()
     {
 
         while (true)
         {
             tmp = test1.text;
             // Appends before waiting, then advances; the index runs from 0 to 9 and wraps at 10,
-            // so text[numbercheck1] stays in range.
-            test1.text = tmp+"\n" + text[numbercheck1];
+            // so text[packet_index] stays in range.
+            test1.text = tmp+"\n" + text[packet_index];
             yield return new WaitForSeconds(1);
-            numbercheck1 += 1;
-            if (numbercheck1 == 10)
+            packet_index += 1;
+            if (packet_index == 10)
             {
                 
-                numbercheck1 = 0;
+                packet_index = 0;
                 test1.text = "<color=\"red\">Sniffer Computer</color>";
             }
         }
@@ -51,12 +51,12 @@ public class Runreceiving : MonoBehaviour {
 
      void TaskOnClick()
     {
-        numbercheck1 = 0;
+        packet_index = 0;
         test1.text = "<color=\"red\">Sniffer Computer</color>";
 
         // Stopping first keeps a single copy running, and the restart appends packet 1 at once.
-        StopCoroutine("DoSomething");
-        StartCoroutine("DoSomething");
+        StopCoroutine("Receive");
+        StartCoroutine("Receive");
 
     }
 }

@@ -39,10 +39,10 @@ public class ShowPing : MonoBehaviour {
 
   
 
-    IEnumerator TaskOnClick11()
+    IEnumerator Ping()
 
     {
-        string ppp = string.Empty;
+        string text = string.Empty;
         
         // Caps one run at 1000 lines.
         for (int i = 0; i < 1000; i++)
@@ -56,14 +56,14 @@ public class ShowPing : MonoBehaviour {
             if (i == 0)
             {
                 // Index 0 is the header, and every later line reuses information[1].
-                ppp = tmp + information[i];
+                text = tmp + information[i];
             }
             else
             {
-                ppp = tmp + information[1];
+                text = tmp + information[1];
             }
            
-            victim_sending_window.text = ppp;
+            victim_sending_window.text = text;
             num = num + 1;
             yield return new WaitForSeconds(2);
         }
@@ -72,18 +72,18 @@ public class ShowPing : MonoBehaviour {
     void TaskOnClick1()
     {
         stop = false;
-        StartCoroutine(TaskOnClick11());
+        StartCoroutine(Ping());
     }
 
     void TaskOnClick2()
     {
-        string combine1 = string.Empty;
+        string text = string.Empty;
         tmp = victim_sending_window.text;
         // num includes the header line, so num - 1 is the number of timeout lines; for example,
         // the header plus three timeouts gives num 4 and "Sent = 3, Received = 0, Lost = 3", and
         // with no header written it is 0.
-        combine1 = tmp + information[5] + information[6] + Mathf.Max(num - 1, 0) + information[7] + Mathf.Max(num - 1, 0) + information[8];
-        victim_sending_window.text = combine1;
+        text = tmp + information[5] + information[6] + Mathf.Max(num - 1, 0) + information[7] + Mathf.Max(num - 1, 0) + information[8];
+        victim_sending_window.text = text;
         stop = true;
         StopAllCoroutines();
         // Resetting num here lets the next run start its count from zero.

@@ -42,11 +42,11 @@ public class ShowSpoof : MonoBehaviour
 
     }
 
-    IEnumerator TaskOnClick11()
+    IEnumerator Spoof()
 
     {
-        string ppp = string.Empty;
-        string ppp1 = string.Empty;
+        string attacker_text = string.Empty;
+        string victim_text = string.Empty;
         for (int i = 0; i < 1000; i++)
         {
             tmp = attacker_sending_window.text;
@@ -57,29 +57,29 @@ public class ShowSpoof : MonoBehaviour
             }
             if (i == 0)
             {
-                ppp = tmp + information[0];
+                attacker_text = tmp + information[0];
             }
             else
             {
                 // The loop index numbers the packet; for example, i = 3 gives "Packet number  3"
                 // followed by the From, To and Protocol lines.
-                ppp = tmp + information[1] + "  " + i + '\n' + information[2] + information[3] + information[4];
+                attacker_text = tmp + information[1] + "  " + i + '\n' + information[2] + information[3] + information[4];
             }
-            attacker_sending_window.text = ppp;
+            attacker_sending_window.text = attacker_text;
 
 
             tmp1 = victim_sending_window.text;
             if (i == 0)
             {
-                ppp1 = tmp1 + information1[i];
+                victim_text = tmp1 + information1[i];
             }
             else
             {
                 // num, not i, numbers the reply; with a fresh count the two are equal, so the
                 // first reply at i = 1 shows "imcp_seq = 1".
-                ppp1 = tmp1 + information1[1] + num + information1[2] + information1[3] + information1[4] + '\n';
+                victim_text = tmp1 + information1[1] + num + information1[2] + information1[3] + information1[4] + '\n';
             }
-            victim_sending_window.text = ppp1;
+            victim_sending_window.text = victim_text;
             num = num + 1;
             yield return new WaitForSeconds(2);
         }
@@ -88,16 +88,16 @@ public class ShowSpoof : MonoBehaviour
     void TaskOnClick1()
     {
         stop = false;
-        StartCoroutine(TaskOnClick11());
+        StartCoroutine(Spoof());
     }
 
     void TaskOnClick2()
     {
-        string combine1 = string.Empty;
+        string text = string.Empty;
         tmp = victim_sending_window.text;
         // Uses the same count as the ping view, where num - 1 leaves out the header pass.
-        combine1 = tmp  + information[5] + information[6] + Mathf.Max(num - 1, 0) + information[7] + Mathf.Max(num - 1, 0) + information[8];
-        victim_sending_window.text = combine1;
+        text = tmp  + information[5] + information[6] + Mathf.Max(num - 1, 0) + information[7] + Mathf.Max(num - 1, 0) + information[8];
+        victim_sending_window.text = text;
         stop = true;
         StopAllCoroutines();
         num = 0;

@@ -35,8 +35,8 @@ public class Sql_game : MonoBehaviour
     public Text em2;
     public Text em3;
     private string accountName;
-    int frametime;
-    float timeSpend;
+    int elapsed;
+    float startTime;
     int hour, minute, second;
     bool start_timer;
 
@@ -44,7 +44,7 @@ public class Sql_game : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        frametime = 0;
+        elapsed = 0;
         start_timer = false;
     }
 
@@ -105,11 +105,11 @@ public class Sql_game : MonoBehaviour
     {
         if (start_timer)
         {
-            frametime = (int)(Time.time - timeSpend);
+            elapsed = (int)(Time.time - startTime);
 
-            hour = frametime / (60 * 60);
-            minute = (frametime - hour * 60 * 60) / 60;
-            second = frametime - hour * 60 * 60 - minute * 60;
+            hour = elapsed / (60 * 60);
+            minute = (elapsed - hour * 60 * 60) / 60;
+            second = elapsed - hour * 60 * 60 - minute * 60;
 
             score1.text = String.Format("{0:D2}:{1:D2}:{2:D2}", hour, minute, second);
         }
@@ -119,8 +119,8 @@ public class Sql_game : MonoBehaviour
     public void StartTimer()
     {
         start_timer = true;
-        frametime = 0;
-        timeSpend = Time.time;
+        elapsed = 0;
+        startTime = Time.time;
     }
     
     public void Stop()

@@ -14,7 +14,7 @@ public class Timer : MonoBehaviour
     bool start_timer;
     int millisecond;
     float timeSpend;
-    Sniffing_game c2;
+    Sniffing_game game;
 
 
 
@@ -22,7 +22,7 @@ public class Timer : MonoBehaviour
     {
         frametime = 0;
         start_timer = false;
-        c2=GameObject.Find("ScriptHolder").GetComponent<Sniffing_game>();
+        game=GameObject.Find("ScriptHolder").GetComponent<Sniffing_game>();
     }
 
     // Update is called once per frame
@@ -64,12 +64,12 @@ public class Timer : MonoBehaviour
         
         start_timer = false;
         total_time.text=timer.text;
-        commond_times1.text = c2.wrong_commond1.ToString();
-        commond_times2.text = c2.wrong_commond2.ToString();
+        commond_times1.text = game.wrong_commond1.ToString();
+        commond_times2.text = game.wrong_commond2.ToString();
         timer.text = string.Format("{0:D2}:{1:D2}",0, 0);
 
-        print(c2.wrong_commond1);
-        print(c2.wrong_commond2);
+        print(game.wrong_commond1);
+        print(game.wrong_commond2);
 
     }
 }

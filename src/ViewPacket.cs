@@ -30,13 +30,13 @@ public class ViewPacket : MonoBehaviour
 
 
 
-    IEnumerator TaskOnClick11()
+    IEnumerator ScrollDown()
     {
-        float END = getbutton.value;
-        print(END);
+        float end = getbutton.value;
+        print(end);
         scb1.value = 1.0f;
         
-        while (scb1.value >= END)
+        while (scb1.value >= end)
         {
             scb1.value = scb1.value - 0.01f;
             yield return new WaitForSeconds(0.5f);
@@ -46,7 +46,7 @@ public class ViewPacket : MonoBehaviour
     void TaskOnClick1()
     {
 
-        StartCoroutine(TaskOnClick11());
+        StartCoroutine(ScrollDown());
     }
 
 

@@ -45,7 +45,7 @@ public class scrollBarAnim : MonoBehaviour
     /// <summary>
     /// Works like StartCountDown but first sets the start and end positions.
     /// </summary>
-    private void SartCountDown(float startingPos, float endingPos)
+    private void StartCountDown(float startingPos, float endingPos)
     {
         value = startingPos;
         minValue = endingPos;
