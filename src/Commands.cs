@@ -6,7 +6,6 @@ public class Commands : MonoBehaviour
     public float timer = 0;
     public GameObject t;
     public Text test1;
-    private string ttt = string.Empty;
 
     // Start is called before the first frame update
     void Start()

@@ -37,7 +37,6 @@ public class Decide : MonoBehaviour
     private int second;
     private bool start_timer;
     public Text timer;
-    private int millisecond;
     private float timeSpend;
     public Text s1;
     public Text s2;

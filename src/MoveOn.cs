@@ -10,7 +10,6 @@ public class MoveOn : MonoBehaviour
     public float speed;
     public string pathName;
     Vector3 last_position;
-    Vector3  current_position;
     Vector3  start_position;
 
     // Start is called before the first frame update

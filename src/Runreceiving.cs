@@ -12,7 +12,6 @@ public class Runreceiving : MonoBehaviour {
     public Text test1;
     public float timer;
     int packet_index;
-    int numbercheck2;
     string tmp = string.Empty;
     string[] text = { "Packet number 1:\n\tFrom: 192.168.180.155", "Packet number 2:\n\tFrom: 192.168.180.155", "Packet number 3:\n\tFrom: 192.168.180.155", "Packet number 4:\n\tFrom: 192.168.180.155", "Packet number 5:\n\tFrom: 192.168.180.155", "Packet number 6:\n\tFrom: 192.168.180.155", "Packet number 7:\n\tFrom: 192.168.180.155", "Packet number 8:\n\tFrom: 192.168.180.155", "Packet number 9:\n\tFrom: 192.168.180.155", "Packet number 10:\n\tFrom: 192.168.180.155" };
     // Use this for initialization

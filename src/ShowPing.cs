@@ -5,7 +5,8 @@
  * shared by both, counts the lines written.
  */
 using System.Collections;
-using System.Collections.Generic;using UnityEngine;
+using System.Collections.Generic;
+using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 

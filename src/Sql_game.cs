@@ -34,7 +34,6 @@ public class Sql_game : MonoBehaviour
     public Text em1;
     public Text em2;
     public Text em3;
-    private string accountName;
     int elapsed;
     float startTime;
     int hour, minute, second;

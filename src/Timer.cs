@@ -12,7 +12,6 @@ public class Timer : MonoBehaviour
     int frametime;
     int hour, minute, second;
     bool start_timer;
-    int millisecond;
     float timeSpend;
     Sniffing_game game;
 
